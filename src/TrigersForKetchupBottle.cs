@@ -16,15 +16,14 @@ public class TrigersForKetchupBottle : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs as a coroutine over several seconds; ind4 hides for any entering collider, matching or
-    /// not.
+    /// Runs as a coroutine over several seconds; ind4 hides only when a bottle is poured.
     /// </summary>
     IEnumerator OnTriggerEnter2D(Collider2D col)
     {
-        ind4.SetActive(false);
         yield return null;
         if(col.gameObject.tag =="ket1" && gameObject.tag == "tac")
         {
+            ind4.SetActive(false);
             // Disabling drag, collider and mesh stops this bottle re-entering while the pour
             // plays.
             col.gameObject.GetComponent<Drag>().enabled = false;
