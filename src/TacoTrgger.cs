@@ -18,7 +18,7 @@ public class TacoTrgger : MonoBehaviour {
 	}
 	IEnumerator OnTriggerEnter2D(Collider2D col){
 		yield return new WaitForSeconds (0f);
-		if ((col.gameObject.tag == "dot") && (gameObject.tag == "tac")) {
+		if (enabled && (col.gameObject.tag == "dot") && (gameObject.tag == "tac")) {
 			ind2.SetActive(false);
 			// Collider and drag stay off while the piece moves back, so it can't be dropped again
 			// mid-move.

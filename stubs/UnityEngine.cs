@@ -1,7 +1,8 @@
 // A plain stand-in for the Unity engine, which is not here: only the members that the
 // scripts, the example and the tests call. Messages reach enabled MonoBehaviours of active
-// objects, and a coroutine runs to its end within the call, raising coroutineYielded at each
-// yield; there are no frames, no physics and no renderer.
+// objects, and trigger messages the disabled ones too, as in Unity. A coroutine runs to its end
+// within the call, raising coroutineYielded at each yield; there are no frames, no physics and
+// no renderer.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,7 +55,7 @@ namespace UnityEngine {
 
 		public void SendMessage (string methodName, object value = null) {
 			if (!activeSelf) return;
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour> ().Where (b => b.enabled).ToList ())
+			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour> ().Where (b => b.enabled || methodName.StartsWith ("OnTrigger")).ToList ())
 				Call (behaviour, methodName, value);
 		}
 
